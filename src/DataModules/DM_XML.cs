@@ -37,14 +37,15 @@ namespace BravaVia.DataModules
             // The timer is stopped while a pending save runs, so a slow write cannot overlap the
             // next tick.
             UpdateConfigTimer.Stop();
+            // The gate is reopened before the pending save, so that save writes, and its write
+            // closes the gate again until the next tick. With nothing pending, the first save
+            // after a tick writes immediately. Saves that arrive before the next tick are deferred.
+            IsOkToWriteToConfigFile = true;
             if (WriteConfigIsPending)
             {
                 SaveConnectionData(SavepvConnectionData, SaveConfigFilename);
                 WriteConfigIsPending = false;
             }
-            // Reopening the gate here means the first save after a tick writes immediately. Saves
-            // that arrive before the next tick are deferred.
-            IsOkToWriteToConfigFile = true;
             UpdateConfigTimer.Start();
         }
 
