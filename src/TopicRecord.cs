@@ -4,7 +4,8 @@ namespace BravaVia
 {
     /// <summary>
     /// One topic and its flags for each view. The Filter Topics dialog works on
-    /// IsCheckedOnFilterDialog and copies it back to the flag of the view that opened it.
+    /// IsCheckedOnFilterDialog, and on OK DoShowFilterDialog copies it back to the flag of the
+    /// view that opened it.
     /// </summary>
     public class TopicRecord : INotifyPropertyChanged
     {
