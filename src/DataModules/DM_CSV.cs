@@ -92,7 +92,16 @@ namespace BravaVia.DataModules
                     // when CheckFileSize tries to rename it.
                     if (pvIsCheckedLimitFileSize)
                     {
-                        CheckFileSize(pvFileSizeIsBytes, pvFileSizeIsRecords, pvMaxFileSize, pvIsCheckedAppendDateToFile);
+                        try
+                        {
+                            CheckFileSize(pvFileSizeIsBytes, pvFileSizeIsRecords, pvMaxFileSize, pvIsCheckedAppendDateToFile);
+                        }
+                        catch (System.IO.IOException ex) when (ex.Message.Contains("being used by another process"))
+                        {
+                            // The record is written already, so it is not written again under a
+                            // new name. The file stays over the limit, and the next write tries
+                            // the rollover again.
+                        }
                     }
 
                     return true;
@@ -125,9 +134,11 @@ namespace BravaVia.DataModules
         {
             var finfo = new System.IO.FileInfo(OutputFolder + OutputFile + ".csv");
 
-            // pvMaxFileSize is in kilobytes. For example, 100 gives a limit of 102400 bytes. The
-            // rollover happens once the file is strictly larger than that.
-            if (finfo.Length > (pvMaxFileSize * 1024))
+            // pvMaxFileSize is in records when pvFileSizeIsRecords is set, and the rollover happens
+            // once the file holds that many lines, one a record. Otherwise it is in kilobytes: for
+            // example, 100 gives a limit of 102400 bytes, and the rollover happens once the file
+            // is strictly larger than that.
+            if (pvFileSizeIsRecords ? System.IO.File.ReadAllLines(finfo.FullName).Length >= pvMaxFileSize : finfo.Length > (pvMaxFileSize * 1024))
             {
                 //rename the current file so that the next write starts a new one
                 ArchiveCurrentFile(OutputFolder + OutputFile, 1, pvIsCheckedAppendDateToFile);

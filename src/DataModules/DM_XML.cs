@@ -73,15 +73,21 @@ namespace BravaVia.DataModules
                 try
                 {
                     ActivelyWritingToDisk = true;
-                    TextWriter textWriter = new StreamWriter(pvConfigFilename);
-                    writer.Serialize(textWriter, pvData);
-                    textWriter.Flush();
-                    textWriter.Close();
-                    ActivelyWritingToDisk = false;
+                    // The writer is closed and the flag cleared even when Serialize throws, so the
+                    // file is not left locked.
+                    using (TextWriter textWriter = new StreamWriter(pvConfigFilename))
+                    {
+                        writer.Serialize(textWriter, pvData);
+                        textWriter.Flush();
+                    }
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show("Runtime Error Saving Connection Data:" + ex.Message);
+                }
+                finally
+                {
+                    ActivelyWritingToDisk = false;
                 }
             }
             else

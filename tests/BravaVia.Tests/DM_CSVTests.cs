@@ -81,6 +81,16 @@ namespace BravaVia.Tests
             Assert.False(File.Exists(cvFolder + "log.csv"));
             Assert.Equal(new[] { 1L, 2L }, IDsIn("log1.csv"));
             Assert.Equal(new[] { 3L }, IDsIn("log2.csv"));
+
+            // In record mode the limit counts records: a 2-record limit moves the file aside at
+            // the second record, though it is far under 2 KB.
+            csv.OutputFile = "records";
+            for (int i = 1; i <= 3; i++)
+            {
+                csv.WritePublishedRecord(Record(i), false, true, 2, false, true);
+            }
+            Assert.Equal(new[] { 1L, 2L }, IDsIn("records1.csv"));
+            Assert.Equal(new[] { 3L }, IDsIn("records.csv"));
         }
 
         [Fact]
