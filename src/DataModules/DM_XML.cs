@@ -17,7 +17,7 @@ namespace BravaVia.DataModules
         public bool IsOkToWriteToConfigFile;
         public bool WriteConfigIsPending;
         public bool ActivelyWritingToDisk;
-        private ObservableCollection<ConnectionDetail> SavepvConnectionData;
+        private ObservableCollection<ConnectionDetail> PendingConnectionData;
         private string SaveConfigFilename;
         private DispatcherTimer UpdateConfigTimer;
 
@@ -25,7 +25,7 @@ namespace BravaVia.DataModules
         {
             ConnectionDetail dummyConnectionDetail = new ConnectionDetail();
             XMLversion = dummyConnectionDetail.ConnectedDetailXMLVersion;
-            SavepvConnectionData= new ObservableCollection<ConnectionDetail>();
+            PendingConnectionData= new ObservableCollection<ConnectionDetail>();
             UpdateConfigTimer = new DispatcherTimer();
             UpdateConfigTimer.Interval = TimeSpan.FromSeconds(2);
             UpdateConfigTimer.Tick += UpdateConfigTimer_Tick;
@@ -43,7 +43,7 @@ namespace BravaVia.DataModules
             IsOkToWriteToConfigFile = true;
             if (WriteConfigIsPending)
             {
-                SaveConnectionData(SavepvConnectionData, SaveConfigFilename);
+                SaveConnectionData(PendingConnectionData, SaveConfigFilename);
                 WriteConfigIsPending = false;
             }
             UpdateConfigTimer.Start();
@@ -93,7 +93,7 @@ namespace BravaVia.DataModules
             else
             {
                 WriteConfigIsPending = true;
-                SavepvConnectionData = pvData;
+                PendingConnectionData = pvData;
                 SaveConfigFilename = pvConfigFilename;
             }
 
