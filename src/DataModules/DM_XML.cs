@@ -23,8 +23,7 @@ namespace BravaVia.DataModules
 
         public DM_XML()
         {
-            ConnectionDetail dummyConnectionDetail = new ConnectionDetail();
-            XMLversion = dummyConnectionDetail.ConnectedDetailXMLVersion;
+            XMLversion = new ConnectionDetail().ConnectedDetailXMLVersion;
             PendingConnectionData= new ObservableCollection<ConnectionDetail>();
             UpdateConfigTimer = new DispatcherTimer();
             UpdateConfigTimer.Interval = TimeSpan.FromSeconds(2);
