@@ -15,13 +15,13 @@ namespace BravaVia
     /// </summary>
     public class ConnectionDetail : INotifyPropertyChanged
     {
-        int cvConnectedDetailXMLVersion;
+        int cvConnectionDetailXMLVersion;
         /// <summary>
-        /// The getter returns the constant 1 whatever cvConnectedDetailXMLVersion holds. With no
+        /// The getter returns the constant 1 whatever cvConnectionDetailXMLVersion holds. With no
         /// setter, code cannot assign this property, and XmlSerializer skips read-only public
         /// properties, so it neither writes nor reads this number.
         /// </summary>
-        public int ConnectedDetailXMLVersion
+        public int ConnectionDetailXMLVersion
         {
             get
             {

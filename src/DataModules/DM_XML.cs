@@ -23,7 +23,7 @@ namespace BravaVia.DataModules
 
         public DM_XML()
         {
-            XMLversion = new ConnectionDetail().ConnectedDetailXMLVersion;
+            XMLversion = new ConnectionDetail().ConnectionDetailXMLVersion;
             PendingConnectionData= new ObservableCollection<ConnectionDetail>();
             UpdateConfigTimer = new DispatcherTimer();
             UpdateConfigTimer.Interval = TimeSpan.FromSeconds(2);
