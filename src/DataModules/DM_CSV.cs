@@ -14,13 +14,13 @@ namespace BravaVia.DataModules
         public string OneTimeSaveOutputFile { get; set; }
         public string OutputFile { get; set; }
         public string OutputFolder { get; set; }
-        public bool IsFileIsOpen { get; set; }
+        public bool IsFileOpen { get; set; }
 
         private BlockingCollection<string> _blockingFileCollection = new BlockingCollection<string>();
         
         public DM_CSV()
         {
-            IsFileIsOpen = false;
+            IsFileOpen = false;
             OutputFile = "";
         }
 
